@@ -75,19 +75,19 @@ public class Oczko
 				for(int x=0; x<ile_razy; x++)	
 				{		
 					bool b=left;
-					left=top;
-					top=right;
-					right=bottom;
-					bottom=b;
+					left=bottom;
+					bottom=right;
+					right=top;
+					top=b;
 				}
 				else
 				for(int x=0; x>ile_razy; x--)		
 				{		
 					bool b=left;
-					left=bottom;
-					bottom=right;
-					right=top;
-					top=b;
+					left=top;
+					top=right;
+					right=bottom;
+					bottom=b;
 				}	
 	
 	}
