@@ -46,8 +46,6 @@ namespace UnityEngine
 		/// <summary>Empties the scene: what the engine does before it loads another.</summary>
 		public static void Clear()
 		{
-			foreach (GameObject g in obiekty)
-				g.transform.SetParent(null);
 			obiekty.Clear();
 			korutyny.Clear();
 			doZniszczenia.Clear();
