@@ -13,6 +13,7 @@ public class KomponentyTesty
 		Plansza_Kierownik.UVindex = 2;
 		flash.TypRuchu(41);
 		PlayerLoop.Frame();
+		Assert.Equal(new Vector2(0.25f, 0.2f), material.GetTextureScale("_MainTex"));
 		Assert.Equal(new Vector2(0.25f, 0.4f), material.GetTextureOffset("_MainTex"));
 		flash.TypRuchu(40);
 		PlayerLoop.Frame();

@@ -59,6 +59,7 @@ namespace UnityEngine
 
 		public void SetTextureScale(string name, Vector2 value) => skale[name] = value;
 		public void SetTextureOffset(string name, Vector2 value) => przesuniecia[name] = value;
+		public Vector2 GetTextureScale(string name) => skale.GetValueOrDefault(name, new Vector2(1f, 1f));
 		public Vector2 GetTextureOffset(string name) => przesuniecia.GetValueOrDefault(name);
 	}
 
