@@ -114,7 +114,7 @@ public class TytulTesty
 	}
 
 	[Fact]
-	public void T5_bez_nicku_prosba_bez_lokalizacji_blad_a_nick_spoza_znakow_blad_kodowania()
+	public void T5_bez_nicku_prosba_bez_lokalizacji_blad_a_nick_spoza_znakow_blad_kodowania_zawiodla_lokalizacja_i_serwer_poza_zasiegiem_bledy()
 	{
 		Gra.Serwer();
 		Gra.Tytul("52.2297,21.0122");
@@ -129,6 +129,20 @@ public class TytulTesty
 		Prezydent.nickname = "Ktos";
 		Gra.Graj("Klik HighScores");
 		Assert.Equal(Prezydent.Texty[5], Gra.Tekst("TextInfoPanel"));
+
+		Gra.Tytul("nigdzie");
+		Prezydent.nickname = "Ktos";
+		Gra.Graj("Klik HighScores");
+		Assert.Equal(Prezydent.Texty[7], Gra.Tekst("TextInfoPanel"));
+
+		var zamkniety = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		zamkniety.Start();
+		System.Environment.SetEnvironmentVariable("http_proxy", "http://" + zamkniety.LocalEndpoint);
+		zamkniety.Stop();
+		Gra.Tytul("52.2297,21.0122");
+		Prezydent.nickname = "Ktos";
+		Gra.Graj("Klik HighScores");
+		Assert.StartsWith(Prezydent.Texty[4], Gra.Tekst("TextInfoPanel"));
 	}
 
 	[Fact]
