@@ -125,23 +125,17 @@ public class TytulTesty
 		Gra.Graj("WlaczamDebug 1", "WlaczamDebug 1", "WlaczamDebug 2", "WlaczamDebug 3", "Wpisz InputFieldDebugNickname Zo#", "Klik HighScores", "Klik HighScores");
 		Assert.Equal(Prezydent.Texty[3], Gra.Tekst("TextInfoPanel"));
 
-		Gra.Tytul();
-		Prezydent.nickname = "Ktos";
-		Gra.Graj("Klik HighScores");
+		Gracz("Ktos", 0, null);
 		Assert.Equal(Prezydent.Texty[5], Gra.Tekst("TextInfoPanel"));
 
-		Gra.Tytul("nigdzie");
-		Prezydent.nickname = "Ktos";
-		Gra.Graj("Klik HighScores");
+		Gracz("Ktos", 0, "nigdzie");
 		Assert.Equal(Prezydent.Texty[7], Gra.Tekst("TextInfoPanel"));
 
 		var zamkniety = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
 		zamkniety.Start();
 		System.Environment.SetEnvironmentVariable("http_proxy", "http://" + zamkniety.LocalEndpoint);
 		zamkniety.Stop();
-		Gra.Tytul("52.2297,21.0122");
-		Prezydent.nickname = "Ktos";
-		Gra.Graj("Klik HighScores");
+		Gracz("Ktos", 0, "52.2297,21.0122");
 		Assert.StartsWith(Prezydent.Texty[4], Gra.Tekst("TextInfoPanel"));
 	}
 
