@@ -9,7 +9,7 @@ public class Klikniecie : MonoBehaviour
 
 	private Texture2D textura2D;
 
-	private int animacja_erkanu = -1;
+	private int animacja_ekranu = -1;
 
 	private int rx;
 
@@ -49,14 +49,14 @@ public class Klikniecie : MonoBehaviour
 	{
 		// Name characters 1-4 and 5-8 carry the board X and Y, so the name must hold at least nine
 		// characters with digits in those places.
-		int num = int.Parse(base.gameObject.name.Substring(1, 4));
-		int num2 = int.Parse(base.gameObject.name.Substring(5, 4));
+		int x = int.Parse(base.gameObject.name.Substring(1, 4));
+		int y = int.Parse(base.gameObject.name.Substring(5, 4));
 		this.textura2D = new Texture2D(64, 40, TextureFormat.RGBA32, false);
 		for (int i = 0; i < this.textura2D.width; i++)
 		{
 			for (int j = 0; j < this.textura2D.height; j++)
 			{
-				if (Plansza_Kierownik.CzySwieci(num, num2))
+				if (Plansza_Kierownik.CzySwieci(x, y))
 				{
 					this.textura2D.SetPixel(i, j, this.EkranKolorWyleczony);
 				}
@@ -81,13 +81,13 @@ public class Klikniecie : MonoBehaviour
 
 	public void EkranON()
 	{
-		this.animacja_erkanu = 2;
+		this.animacja_ekranu = 2;
 		this.EkranClear();
 	}
 
 	public void EkranOFF()
 	{
-		this.animacja_erkanu = 1;
+		this.animacja_ekranu = 1;
 		this.EkranClear();
 	}
 
@@ -120,7 +120,7 @@ public class Klikniecie : MonoBehaviour
 			}
 			return;
 		}
-		if (this.animacja_erkanu == 2)
+		if (this.animacja_ekranu == 2)
 		{
 			if (UnityEngine.Random.Range(0, 3) == 0)
 			{
@@ -134,9 +134,9 @@ public class Klikniecie : MonoBehaviour
 			{
 				// Shifts the text up two rows. Reads below row 0 and writes above row 39 fall
 				// outside the texture.
-				for (int i = 40; i >= 0; i -= 2)
+				for (int i = this.textura2D.height; i >= 0; i -= 2)
 				{
-					for (int j = 0; j < 64; j++)
+					for (int j = 0; j < this.textura2D.width; j++)
 					{
 						this.textura2D.SetPixel(j, i, this.textura2D.GetPixel(j, i - 2));
 					}
@@ -152,7 +152,7 @@ public class Klikniecie : MonoBehaviour
 			this.textura2D.Apply();
 			return;
 		}
-		if (this.animacja_erkanu != 1)
+		if (this.animacja_ekranu != 1)
 		{
 			return;
 		}
@@ -230,13 +230,13 @@ public class Klikniecie : MonoBehaviour
 		{
 			string text = Prezydent.Wirus[this.robakFaza, n];
 			// Each shape row is read as 11 characters, so every string must be at least that long.
-			for (int num = 0; num < 11; num++)
+			for (int kolumna = 0; kolumna < 11; kolumna++)
 			{
-				if (text.Substring(num, 1) == "*")
+				if (text.Substring(kolumna, 1) == "*")
 				{
-					if (num + this.robakX < 64 && num + this.robakX >= 0 && n + this.robakY < 40 && n + this.robakY >= 0)
+					if (kolumna + this.robakX < this.textura2D.width && kolumna + this.robakX >= 0 && n + this.robakY < this.textura2D.height && n + this.robakY >= 0)
 					{
-						this.textura2D.SetPixel(num + this.robakX, n + this.robakY, new Color(1f, 1f, 1f));
+						this.textura2D.SetPixel(kolumna + this.robakX, n + this.robakY, new Color(1f, 1f, 1f));
 					}
 				}
 			}
@@ -261,10 +261,10 @@ public class Klikniecie : MonoBehaviour
 		base.gameObject.transform.eulerAngles = new Vector3(0f, 0f, rotacja);
 	}
 
-	public void RotacjaAnimacja(float poprzeniaR, float docelowaR)
+	public void RotacjaAnimacja(float poprzedniaR, float docelowaR)
 	{
 		this.AnimacjaRotacja = 0f;
-		this.RotacjaOd = poprzeniaR;
+		this.RotacjaOd = poprzedniaR;
 		this.RotacjaDo = docelowaR;
 		this.Rtime = Time.time;
 	}
