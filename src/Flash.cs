@@ -79,44 +79,44 @@ public class Flash : MonoBehaviour
 	{
 		// Odd move codes add 5 to select the reversed twin of the even code's row, e.g. 41 gives 2
 		// + 5 = 7.
-		int num = 5;
+		int odwrocone = 5;
 		switch (typ_ruchu)
 		{
 		case 20:
 			this.ksztalt = 0;
 			break;
 		case 21:
-			this.ksztalt = num + 0;
+			this.ksztalt = odwrocone + 0;
 			break;
 		case 30:
 			this.ksztalt = 0;
 			break;
 		case 31:
-			this.ksztalt = num + 0;
+			this.ksztalt = odwrocone + 0;
 			break;
 		case 40:
 			this.ksztalt = 2;
 			break;
 		case 41:
-			this.ksztalt = num + 2;
+			this.ksztalt = odwrocone + 2;
 			break;
 		case 42:
 			this.ksztalt = 3;
 			break;
 		case 43:
-			this.ksztalt = num + 3;
+			this.ksztalt = odwrocone + 3;
 			break;
 		case 44:
 			this.ksztalt = 4;
 			break;
 		case 45:
-			this.ksztalt = num + 4;
+			this.ksztalt = odwrocone + 4;
 			break;
 		case 50:
 			this.ksztalt = 1;
 			break;
 		case 51:
-			this.ksztalt = num + 1;
+			this.ksztalt = odwrocone + 1;
 			break;
 		default:
 			this.ksztalt = -1;

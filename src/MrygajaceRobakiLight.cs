@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class MrygajaceRobakiLight : MonoBehaviour
 {
-	private float i = 45f;
+	private float licznik = 45f;
 
-	private float k = 1f;
+	private float krok = 1f;
 
-	private float z = -1f;
+	private float kierunek = -1f;
 
 	private void Start()
 	{
@@ -14,21 +14,21 @@ public class MrygajaceRobakiLight : MonoBehaviour
 
 	private void Update()
 	{
-		this.i += this.k;
+		this.licznik += this.krok;
 		// The direction flips every 91 frames, so the sweep's timing depends on the frame rate
 		// while its speed does not.
-		if (this.i > 90f)
+		if (this.licznik > 90f)
 		{
-			if (this.z > 0f)
+			if (this.kierunek > 0f)
 			{
-				this.z = -1f;
+				this.kierunek = -1f;
 			}
 			else
 			{
-				this.z = 1f;
+				this.kierunek = 1f;
 			}
-			this.i = 0f;
+			this.licznik = 0f;
 		}
-		base.transform.Rotate(0f, 90f * Time.deltaTime * this.z, 0f);
+		base.transform.Rotate(0f, 90f * Time.deltaTime * this.kierunek, 0f);
 	}
 }
