@@ -4,7 +4,7 @@ using Xunit;
 public class KomponentyTesty
 {
 	[Fact]
-	public void C1_Flash_wybiera_wiersz_klatek_z_kodu_i_kolumne_z_UVindex()
+	public void Flash_wybiera_wiersz_klatek_z_kodu_i_kolumne_z_UVindex()
 	{
 		PlayerLoop.Clear();
 		GameObject g = new GameObject("Flash", typeof(MeshRenderer), typeof(Flash));
@@ -30,7 +30,7 @@ public class KomponentyTesty
 	}
 
 	[Fact]
-	public void C3_Dolar_kreci_sie_spada_i_wraca_na_gore()
+	public void Dolar_kreci_sie_spada_i_wraca_na_gore()
 	{
 		PlayerLoop.Clear();
 		Dolar dolar = new GameObject("Dolar", typeof(Dolar)).GetComponent<Dolar>();
@@ -44,7 +44,7 @@ public class KomponentyTesty
 	}
 
 	[Fact]
-	public void C4_Oczko_obraca_krawedzie_i_rotacje_w_obie_strony()
+	public void Oczko_obraca_krawedzie_i_rotacje_w_obie_strony()
 	{
 		Oczko oczko = new Oczko();
 		oczko.Krawedzie(2, 0);
@@ -62,7 +62,7 @@ public class KomponentyTesty
 	}
 
 	[Fact]
-	public void C5_PunktyFlesz_pokazuje_cyfry_dodaje_punkty_i_niszczy_siebie_oraz_cel()
+	public void PunktyFlesz_pokazuje_cyfry_dodaje_punkty_i_niszczy_siebie_oraz_cel()
 	{
 		Gra.Nowa();
 		PlayerLoop.Clear();
@@ -97,7 +97,7 @@ public class KomponentyTesty
 	}
 
 	[Fact]
-	public void C6_LoadLevel_daje_linie_poziomu_albo_null()
+	public void LoadLevel_daje_linie_poziomu_albo_null()
 	{
 		Assert.StartsWith("0020403", Prezydent.LoadLevel(2));
 		Assert.Null(Prezydent.LoadLevel(9));
