@@ -23,7 +23,7 @@ public class PlanszaTesty
 	}
 
 	[Fact]
-	public void przygoda_buduje_poziom_z_lvls_oswietla_od_serwera_i_ustawia_ekrany()
+	public void Przygoda_buduje_poziom_z_lvls_oswietla_od_serwera_i_ustawia_ekrany()
 	{
 		Plansza();
 		Assert.Equal(new[] { "00010001", "K00000001", "K00010002", "K00020001" }, Kafle());
@@ -47,7 +47,7 @@ public class PlanszaTesty
 	}
 
 	[Fact]
-	public void wolna_gra_buduje_labirynt_LevelFree_na_LevelFree()
+	public void Wolna_gra_buduje_labirynt_LevelFree_na_LevelFree()
 	{
 		Gra.Tytul();
 		Prezydent.LevelFree = 6;
@@ -60,7 +60,7 @@ public class PlanszaTesty
 	}
 
 	[Fact]
-	public void dotkniecie_obraca_kafel_o_cwierc_liczy_klik_i_zmienia_ekran()
+	public void Dotkniecie_obraca_kafel_o_cwierc_liczy_klik_i_zmienia_ekran()
 	{
 		Plansza();
 		Scena.Wykonaj("Dotknij K00000001");
@@ -89,7 +89,7 @@ public class PlanszaTesty
 	}
 
 	[Fact]
-	public void rozwiazany_poziom_daje_punkty_wybucha_robak_odkrywa_i_zapisuje_nastepny()
+	public void Rozwiazany_poziom_daje_punkty_wybucha_robak_odkrywa_i_zapisuje_nastepny()
 	{
 		Plansza();
 		Dotknij("K00000001", 3);
@@ -122,7 +122,7 @@ public class PlanszaTesty
 	}
 
 	[Fact]
-	public void nastepny_i_poprzedni_poziom_w_granicach_odkrytych()
+	public void Nastepny_i_poprzedni_poziom_w_granicach_odkrytych()
 	{
 		Gra.Tytul();
 		Prezydent.OdkrytyPoziomAdv = 2;
@@ -136,7 +136,7 @@ public class PlanszaTesty
 	}
 
 	[Fact]
-	public void statystyki_i_nick_przetrwaja_restart_a_brak_pliku_zostawia_domyslne()
+	public void Statystyki_i_nick_przetrwaja_restart_a_brak_pliku_zostawia_domyslne()
 	{
 		Gra.Nowa();
 		Plansza_Kierownik.Labirynt_Level_LoadScore();

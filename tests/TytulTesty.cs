@@ -8,7 +8,7 @@ public class TytulTesty
 	static float Wysokosc(string panel) => ((RectTransform)Scena.Obiekt(panel).transform).sizeDelta.y;
 
 	[Fact]
-	public void tytul_wczytuje_statystyki_wypelnia_napisy_chowa_panele_buduje_robaki_i_kreci_swiatlem()
+	public void Tytul_wczytuje_statystyki_wypelnia_napisy_chowa_panele_buduje_robaki_i_kreci_swiatlem()
 	{
 		Gra.Nowa();
 		Prezydent.PunktyAdv = 777;
@@ -31,7 +31,7 @@ public class TytulTesty
 	}
 
 	[Fact]
-	public void panel_otwiera_sie_rosnac_a_drugie_klikniecie_go_zamyka()
+	public void Panel_otwiera_sie_rosnac_a_drugie_klikniecie_go_zamyka()
 	{
 		Gra.Tytul();
 		Scena.Wykonaj("Klik Donate");
@@ -49,7 +49,7 @@ public class TytulTesty
 	}
 
 	[Fact]
-	public void statystyki_pokazuja_zapisane_liczby_w_grupach()
+	public void Statystyki_pokazuja_zapisane_liczby_w_grupach()
 	{
 		Gra.Tytul();
 		Prezydent.PunktyAdv = 12345;
@@ -61,7 +61,7 @@ public class TytulTesty
 	}
 
 	[Fact]
-	public void nick_wolny_zapisany_i_zablokowany_zajety_odrzucony_pusty_prosi_o_nick()
+	public void Nick_wolny_zapisany_i_zablokowany_zajety_odrzucony_pusty_prosi_o_nick()
 	{
 		Gra.Serwer();
 		Gra.Tytul();
@@ -92,7 +92,7 @@ public class TytulTesty
 	}
 
 	[Fact]
-	public void wyniki_w_zakresach_z_wyroznionym_graczem_i_jego_miejscem_poza_piatka()
+	public void Wyniki_w_zakresach_z_wyroznionym_graczem_i_jego_miejscem_poza_piatka()
 	{
 		Gra.Serwer();
 		for (int i = 1; i <= 5; i++)
@@ -114,7 +114,7 @@ public class TytulTesty
 	}
 
 	[Fact]
-	public void bez_nicku_prosba_bez_lokalizacji_blad_a_nick_spoza_znakow_blad_kodowania_zawiodla_lokalizacja_i_serwer_poza_zasiegiem_bledy()
+	public void Bez_nicku_prosba_bez_lokalizacji_blad_a_nick_spoza_znakow_blad_kodowania_zawiodla_lokalizacja_i_serwer_poza_zasiegiem_bledy()
 	{
 		Gra.Serwer();
 		Gra.Tytul("52.2297,21.0122");
@@ -140,7 +140,7 @@ public class TytulTesty
 	}
 
 	[Fact]
-	public void sklep_odmawia_z_powodem_a_po_wplacie_spada_40_monet_ktore_PoWplacie_usuwa()
+	public void Sklep_odmawia_z_powodem_a_po_wplacie_spada_40_monet_ktore_PoWplacie_usuwa()
 	{
 		Gra.Tytul();
 		Scena.Wykonaj("Sklep");
@@ -171,7 +171,7 @@ public class TytulTesty
 	}
 
 	[Fact]
-	public void debug_wlacza_sie_po_kolei_i_pola_zmieniaja_punkty()
+	public void Debug_wlacza_sie_po_kolei_i_pola_zmieniaja_punkty()
 	{
 		Gra.Tytul();
 		Gra.Graj("WlaczamDebug 3", "WlaczamDebug 1", "WlaczamDebug 2", "WlaczamDebug 1");
@@ -187,7 +187,7 @@ public class TytulTesty
 	}
 
 	[Fact]
-	public void gra_wybiera_tryb_i_laduje_plansze()
+	public void Gra_wybiera_tryb_i_laduje_plansze()
 	{
 		Gra.Tytul();
 		Gra.Graj("LoadFreeGame");
@@ -197,7 +197,7 @@ public class TytulTesty
 	}
 
 	[Fact]
-	public void wyjscie_konczy_gre()
+	public void Wyjscie_konczy_gre()
 	{
 		Gra.Tytul();
 		bool koniec = false;
